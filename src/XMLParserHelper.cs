@@ -28,6 +28,7 @@ public class XMLParserHelper {
 		try {
 			xml.LoadXml (System.IO.File.ReadAllText (path_xml));
 			root = xml.LastChild;
+			node_cache = null;
 			xml_path = path_xml;
 			IsOpen = true;
 		}catch(System.Exception e){

@@ -1,0 +1,29 @@
+// Test helper: plays the host's part, as the example does.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Host {
+	public static readonly string Assets = Path.Combine (AppContext.BaseDirectory, "assets");
+
+	public static void UseShippedAssets() {
+		Application.persistentDataPath = Path.Combine (Assets, "persistent");
+		Application.dataPath = Assets;
+	}
+
+	// What the action writes on the console.
+	public static string Output(Action action) {
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		try {
+			action ();
+		} finally {
+			Console.SetOut (console);
+		}
+		return output.ToString ();
+	}
+}
