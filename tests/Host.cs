@@ -27,3 +27,19 @@ static class Host {
 		return output.ToString ();
 	}
 }
+
+// Starts the web-service stand-in for the tests of its collection, and stops it after them.
+public class ServerFixture : IDisposable {
+	private readonly StubServer _server = new StubServer (Path.Combine (Host.Assets, "persistent", "config.xml"));
+
+	public ServerFixture() {
+		_server.Start ();
+	}
+
+	public void Dispose() {
+		_server.Stop ();
+	}
+}
+
+[CollectionDefinition ("server")]
+public class ServerCollection : ICollectionFixture<ServerFixture> {}
