@@ -28,7 +28,7 @@ public class DataTests {
 
 	[Fact]
 	public void LanguageLoadsItsFlagAndStrings() {
-		Host.UseShippedAssets ();
+		Example.UseShippedAssets ();
 		Language es = new Language (SOLTEBEX.Resources.idioma_es, "es", "Flags/es", true);
 		Language pt = new Language (SOLTEBEX.Resources.idioma_pt, "pt", "Flags/pt", false);
 		Assert.Equal ("pt", pt.Flag.name);

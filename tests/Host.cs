@@ -1,4 +1,4 @@
-// Test helper: plays the host's part, as the example does.
+// Test helpers: the shipped assets, the console, the scene, and the web-service stand-in.
 using System;
 using System.IO;
 using UnityEngine;
@@ -9,9 +9,11 @@ using Xunit;
 static class Host {
 	public static readonly string Assets = Path.Combine (AppContext.BaseDirectory, "assets");
 
-	public static void UseShippedAssets() {
-		Application.persistentDataPath = Path.Combine (Assets, "persistent");
-		Application.dataPath = Assets;
+	// Takes every object out of the scene, the web service's too.
+	public static void ClearScene() {
+		foreach (GameObject o in UnityEngine.Object.FindObjectsOfType<GameObject> ())
+			UnityEngine.Object.Destroy (o);
+		SOLTEBEXService.DestroyInstance ();
 	}
 
 	// What the action writes on the console.

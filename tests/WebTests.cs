@@ -17,7 +17,7 @@ public class WebTests {
 	}
 
 	public WebTests() {
-		Host.UseShippedAssets ();
+		Example.UseShippedAssets ();
 		XMLParserHelper.Instance.Open (FileHelper.PersistentPath ("config.xml"));
 	}
 
