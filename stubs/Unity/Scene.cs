@@ -142,7 +142,8 @@ namespace UnityEngine {
 	public static class Resources {
 		public static Object Load(string path) {
 			string file = Path.Combine (Application.dataPath, "Resources", path);
-			string[] found = Directory.Exists (Path.GetDirectoryName (file)) ? Directory.GetFiles (Path.GetDirectoryName (file), Path.GetFileName (file) + ".*") : new string[0];
+			string folder = Path.GetDirectoryName (file);
+			string[] found = Directory.Exists (folder) ? Directory.GetFiles (folder, Path.GetFileName (file) + ".*") : new string[0];
 			if (found.Length == 0)
 				return null;
 			string name = Path.GetFileName (path);

@@ -10,7 +10,7 @@ namespace UnityEngine {
 		private readonly StringBuilder _fields = new StringBuilder ();
 
 		public void AddField(string fieldName, string value) {
-			_fields.Append ((_fields.Length > 0 ? "&" : "") + Uri.EscapeDataString (fieldName) + "=" + Uri.EscapeDataString (value ?? ""));
+			_fields.Append ((_fields.Length > 0 ? "&" : "") + Uri.EscapeDataString (fieldName) + "=" + Uri.EscapeDataString (value));
 		}
 
 		public byte[] data { get { return Encoding.UTF8.GetBytes (_fields.ToString ()); } }
