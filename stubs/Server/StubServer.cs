@@ -48,7 +48,9 @@ public class StubServer {
 		try {
 			while (true)
 				Answer (_listener.GetContext ());
-		} catch (Exception) when (!_listener.IsListening) {
+		} catch (HttpListenerException) {
+			// Stop closed the listener: GetContext can fail before IsListening turns false.
+		} catch (ObjectDisposedException) {
 		}
 	}
 
