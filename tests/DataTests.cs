@@ -5,8 +5,10 @@ using Xunit;
 public class DataTests {
 	[Fact]
 	public void SettingsAreReadChangedAndCommitted() {
+		Example.UseShippedAssets ();
+		string shipped = FileHelper.PersistentPath ("config.xml");
 		Application.persistentDataPath = Directory.CreateTempSubdirectory ().FullName;
-		File.Copy (Path.Combine (Host.Assets, "persistent", "config.xml"), FileHelper.PersistentPath ("config.xml"));
+		File.Copy (shipped, FileHelper.PersistentPath ("config.xml"));
 		XMLParserHelper settings = new XMLParserHelper ();
 		Assert.True (settings.Open (FileHelper.PersistentPath ("config.xml")));
 		Assert.Equal ("yyyyMMddHHmmss", settings.GetValue ("date-format"));

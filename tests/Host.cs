@@ -1,4 +1,4 @@
-// Test helpers: the shipped assets, the console, the scene, and the web-service stand-in.
+// Test helpers: the console, the scene, and the web-service stand-in.
 using System;
 using System.IO;
 using UnityEngine;
@@ -7,8 +7,6 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 static class Host {
-	public static readonly string Assets = Path.Combine (AppContext.BaseDirectory, "assets");
-
 	// Takes every object out of the scene, the web service's too.
 	public static void ClearScene() {
 		foreach (GameObject o in UnityEngine.Object.FindObjectsOfType<GameObject> ())
@@ -32,9 +30,11 @@ static class Host {
 
 // Starts the web-service stand-in for the tests of its collection, and stops it after them.
 public class ServerFixture : IDisposable {
-	private readonly StubServer _server = new StubServer (Path.Combine (Host.Assets, "persistent", "config.xml"));
+	private readonly StubServer _server;
 
 	public ServerFixture() {
+		Example.UseShippedAssets ();
+		_server = new StubServer (FileHelper.PersistentPath ("config.xml"));
 		_server.Start ();
 	}
 
