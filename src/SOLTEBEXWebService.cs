@@ -20,7 +20,7 @@ public class SOLTEBEXWebService : WebService {
 	}
 
 	public IEnumerator Register(string _email, bool _newsLetter, bool adult, Action<bool, string> _delegate){
-		string _query = "email=" + _email + "&timestamp=" + DateTime.Now.ToString(_dateFormat) + "&newsletter=" + (_newsLetter ? "1" : "0") + "&adult=" + (adult ? "1" : "0");
+		string _query = "email=" + Uri.EscapeDataString (_email) + "&timestamp=" + DateTime.Now.ToString(_dateFormat) + "&newsletter=" + (_newsLetter ? "1" : "0") + "&adult=" + (adult ? "1" : "0");
 		return SendRequest(Request(GetResource("register"), _delegate, EAction.POST, _query));
 	}
 
@@ -50,7 +50,7 @@ public class SOLTEBEXWebService : WebService {
 		SHA1 _sha1 = new SHA1CryptoServiceProvider ();
 		string hash = HexStringFromBytes (_sha1.ComputeHash (_byteArray));
 
-		string _args = "?email=" + _email + "&timestamp=" + _timestamp + "&ra=" + _ra + "&language=" + _language + "&signature=" + hash;
+		string _args = "?email=" + Uri.EscapeDataString (_email) + "&timestamp=" + _timestamp + "&ra=" + _ra + "&language=" + _language + "&signature=" + hash;
 
 		_delegate.Invoke (true, GetResource ("show") + _args);
 	}

@@ -49,7 +49,7 @@ public class GameTests {
 
 		log = Host.Output (() => Example.Touch (winner));
 		Assert.Contains ("plays wonClip at volume 1" + Environment.NewLine, log);
-		Assert.Matches (@"opens http://127\.0\.0\.1:5080/soltebex/show\?email=player@mail\.example&timestamp=\d{14}&ra=1&language=es&signature=[0-9a-f]{40}", log);
+		Assert.Matches (@"opens http://127\.0\.0\.1:5080/soltebex/show\?email=player%40mail\.example&timestamp=\d{14}&ra=1&language=es&signature=[0-9a-f]{40}", log);
 	}
 
 	[Fact]

@@ -57,12 +57,12 @@ public class WebTests {
 
 	[Fact]
 	public void ShowGivesTheSignedPageAddress() {
-		Tuple<bool, string> answer = Answer (done => SOLTEBEXService.instance.Show ("player@mail.example", "1", "pt", done));
+		Tuple<bool, string> answer = Answer (done => SOLTEBEXService.instance.Show ("player+chests@mail.example", "1", "pt", done));
 		Assert.True (answer.Item1);
 		Uri address = new Uri (answer.Item2);
 		NameValueCollection field = HttpUtility.ParseQueryString (address.Query);
 		Assert.Equal ("http://127.0.0.1:5080/soltebex/show", address.GetLeftPart (UriPartial.Path));
-		Assert.Equal (new string[] { "player@mail.example", "1", "pt" }, new string[] { field["email"], field["ra"], field["language"] });
+		Assert.Equal (new string[] { "player+chests@mail.example", "1", "pt" }, new string[] { field["email"], field["ra"], field["language"] });
 		string signed = field["email"] + field["timestamp"] + field["ra"] + field["language"] + "SIGNATURE_SALT_PLACEHOLDER";
 		Assert.Equal (Convert.ToHexStringLower (SHA1.HashData (Encoding.UTF8.GetBytes (signed))), field["signature"]);
 	}
