@@ -48,10 +48,10 @@ public class WebHelper {
 
 	public IEnumerator Call_VideoWS(string ar_id, GameObject object_to_respose) {
 		WWWForm form = new WWWForm ();
-		form.AddField ("email", "player@mail.example");
+		form.AddField ("email", Mail);
 		form.AddField ("timestamp", DateTime.Now.ToString(_date_format));
-		form.AddField ("ra", "1");
-		form.AddField ("language", "es");
+		form.AddField ("ra", ar_id);
+		form.AddField ("language", Language);
 
 		WWW www = new WWW (_url_video, form);
 		yield return www;

@@ -75,6 +75,8 @@ public class WebTests {
 
 	[Fact]
 	public void VideoPostsItsFields() {
-		Assert.Matches (@"^/video #\d+: email=player@mail.example, timestamp=\d{14}, ra=1, language=es$", Respond (obj => WebHelper.Instance.Call_VideoWS ("ar-1", obj)));
+		WebHelper.Instance.Mail = "other@mail.example";
+		WebHelper.Instance.Language = "pt";
+		Assert.Matches (@"^/video #\d+: email=other@mail.example, timestamp=\d{14}, ra=ar-1, language=pt$", Respond (obj => WebHelper.Instance.Call_VideoWS ("ar-1", obj)));
 	}
 }
