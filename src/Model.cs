@@ -24,7 +24,7 @@ public class Model {
 
 		Obj.transform.localScale = new Vector3(scale,scale,scale);
 		Obj.transform.localPosition = new Vector3(0, 0, 25);
-		Obj.transform.localRotation = Quaternion.EulerAngles(rot_x, rot_y, rot_z);
+		Obj.transform.localRotation = Quaternion.Euler(rot_x, rot_y, rot_z);
 		Obj.name = Name;
 		Obj.animation.playAutomatically = false;
 		return Obj;

@@ -22,11 +22,11 @@ namespace UnityEngine {
 		}
 	}
 
-	// Keeps the Euler angles it is made from, as given; nothing here renders a rotation.
+	// Keeps the Euler angles it is made from, in degrees as Unity takes them; nothing here renders a rotation.
 	public struct Quaternion {
 		public Vector3 eulerAngles;
 
-		public static Quaternion EulerAngles(float x, float y, float z) {
+		public static Quaternion Euler(float x, float y, float z) {
 			return new Quaternion { eulerAngles = new Vector3 (x, y, z) };
 		}
 	}
