@@ -49,6 +49,7 @@ public class SOLTEBEXWebService : WebService {
 		byte[] _byteArray = Encoding.UTF8.GetBytes (_hashString);
 		SHA1 _sha1 = new SHA1CryptoServiceProvider ();
 		string hash = HexStringFromBytes (_sha1.ComputeHash (_byteArray));
+		_sha1.Clear ();
 
 		string _args = "?email=" + Uri.EscapeDataString (_email) + "&timestamp=" + _timestamp + "&ra=" + _ra + "&language=" + _language + "&signature=" + hash;
 
