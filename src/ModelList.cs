@@ -53,8 +53,8 @@ public class ModelList
 
 	public void LoadModels() {
 		int count = 1;
-		int index_start = UnityEngine.Random.Range (0, 8);
-		int winner_pos = UnityEngine.Random.Range (0, 8);
+		int index_start = UnityEngine.Random.Range (0, _models.Length);
+		int winner_pos = UnityEngine.Random.Range (0, _models.Length);
 		do {
 			if(index_start >= _models.Length)
 				index_start = 0;
