@@ -65,7 +65,7 @@ public class ModelList
 			m.IsWinner = (index_start == winner_pos);
 			m.scale = m.Name.Equals ("Tree") ? 5.0f : 10.0f;
 			m.rot_x = 0f;
-			m.rot_y = (float) _start_rot + (count-1) * 45;
+			m.rot_y = _start_rot + (count-1) * 45;
 			m.rot_z = 0f;
 
 			
