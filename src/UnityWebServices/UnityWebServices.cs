@@ -90,7 +90,7 @@ namespace UnityWebServices
 			if (_www.error == null)
 				callback (true, _www.text);
 			 else
-				callback (false, _www.error.ToString ());
+				callback (false, _www.error);
 		}
 
 
