@@ -34,8 +34,7 @@ public class SOLTEBEXWebService : WebService {
 		StringBuilder sb = new StringBuilder();
 		foreach (byte b in bytes)
 		{
-			string hex = b.ToString("x2");
-			sb.Append(hex);
+			sb.Append(b.ToString("x2"));
 		}
 		return sb.ToString();
 	}
